@@ -43,6 +43,7 @@ namespace JRSpellAxV5.Example
 			events.SpellCheckWord -= onSpellCheckWord;
 			events.ChangeWord -= onChangeWord;
 			Console.WriteLine("sinks advised after unsubscribing: {0}", component.AdvisedSinks);
+			((IDisposable)events).Dispose();
 		}
 	}
 }

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace JRSpellAxV5.Tests
 {
-	public class EventProviderTests
+	public class EventProviderTests : IDisposable
 	{
 		private readonly StandInJRSpell m_Component = new StandInJRSpell();
 		private readonly __JRSpell_Event m_Events;
@@ -18,6 +18,15 @@ namespace JRSpellAxV5.Tests
 			// As the runtime does: the attribute names the provider, which gets the component.
 			ComEventInterfaceAttribute attribute = typeof(__JRSpell_Event).GetCustomAttribute<ComEventInterfaceAttribute>();
 			m_Events = (__JRSpell_Event)Activator.CreateInstance(attribute.EventProvider, m_Component);
+		}
+
+		/// <summary>
+		/// Mono finalizes everything at exit in no order, and aborts when a provider's finalizer
+		/// calls a connection point whose COM wrapper it finalized first; so no test leaves one.
+		/// </summary>
+		public void Dispose()
+		{
+			((IDisposable)m_Events).Dispose();
 		}
 
 		private void RaiseSpellCheckWord()
@@ -128,6 +137,26 @@ namespace JRSpellAxV5.Tests
 			Assert.Equal(1, m_Component.AdvisedSinks);
 			RaiseChangeWord();
 			Assert.Equal(new[] { "subscribed" }, m_Ran);
+		}
+
+		[Fact]
+		public void DisposeDetachesEverySink()
+		{
+			m_Events.SpellCheckWord += delegate (ref string a, ref bool b) { m_Ran.Add("SpellCheckWord"); };
+			m_Events.ChangeWord += delegate (ref string a) { m_Ran.Add("ChangeWord"); };
+
+			((IDisposable)m_Events).Dispose();
+			Assert.Equal(0, m_Component.AdvisedSinks);
+			RaiseSpellCheckWord();
+			RaiseChangeWord();
+			Assert.Empty(m_Ran);
+		}
+
+		[Fact]
+		public void DisposeWithNothingSubscribedDoesNothing()
+		{
+			((IDisposable)m_Events).Dispose();
+			Assert.Equal(0, m_Component.ConnectionPointLookups);
 		}
 	}
 }
