@@ -36,10 +36,10 @@ namespace JRSpellAxV5
         /// null. A sink is also advised before its delegate is assigned. The ref arguments are
         /// passed through, so values a handler writes go back to the component.
         /// </summary>
-        public void SpellCheckWord(ref string a, ref bool b)
+        public void SpellCheckWord(ref string word, ref bool b)
         {
             if (m_SpellCheckWordDelegate != null)
-				m_SpellCheckWordDelegate(ref a,ref b);
+				m_SpellCheckWordDelegate(ref word,ref b);
 		}
 
 		public void TextSpellChecked(ref int a, ref int b)
@@ -78,22 +78,22 @@ namespace JRSpellAxV5
                 m_WordBookLoadEndDelegate();
         }
 
-		public void ChangeWord(ref string a)
+		public void ChangeWord(ref string word)
 		{
             if (m_ChangeWordDelegate != null)
-                m_ChangeWordDelegate(ref a);
+                m_ChangeWordDelegate(ref word);
         }
 
-		public void AddWordToWordbook(ref string a)
+		public void AddWordToWordbook(ref string word)
 		{
             if (m_AddWordToWordbookDelegate != null)
-                m_AddWordToWordbookDelegate(ref a);
+                m_AddWordToWordbookDelegate(ref word);
         }
 
-		public void ScollIntoPos(ref int a)
+		public void ScollIntoPos(ref int position)
 		{
             if (m_ScollIntoPosDelegate != null)
-                m_ScollIntoPosDelegate(ref a);
+                m_ScollIntoPosDelegate(ref position);
         }
 
         internal __JRSpell_SinkHelper()

@@ -14,7 +14,7 @@ namespace JRSpellAxV5
 	public interface __JRSpell
 	{
 		[DispId(1)]
-		void SpellCheckWord([MarshalAs(UnmanagedType.BStr)] ref string a, ref bool b);
+		void SpellCheckWord([MarshalAs(UnmanagedType.BStr)] ref string word, ref bool b);
 		[DispId(2)]
 		void TextSpellChecked(ref int a, ref int b);
 		[DispId(3)]
@@ -28,23 +28,23 @@ namespace JRSpellAxV5
 		[DispId(7)]
 		void WordBookLoadEnd();
 		[DispId(8)]
-		void ChangeWord([MarshalAs(UnmanagedType.BStr)] ref string a);
+		void ChangeWord([MarshalAs(UnmanagedType.BStr)] ref string word);
 		[DispId(9)]
-		void AddWordToWordbook([MarshalAs(UnmanagedType.BStr)] ref string a);
+		void AddWordToWordbook([MarshalAs(UnmanagedType.BStr)] ref string word);
 		[DispId(10)]
-		void ScollIntoPos(ref int a);
+		void ScollIntoPos(ref int position);
 	}
 
-	public delegate void __JRSpell_SpellCheckWordEventHandler(ref string a, ref bool b);
+	public delegate void __JRSpell_SpellCheckWordEventHandler(ref string word, ref bool b);
 	public delegate void __JRSpell_TextSpellCheckedEventHandler(ref int a, ref int b);
 	public delegate void __JRSpell_DocumentSpellCheckedEventHandler(ref int a, ref int b);
 	public delegate void __JRSpell_SelectedTextSpellCheckedEventHandler(ref int a, ref int b);
 	public delegate void __JRSpell_SpellCheckWithDialogEndEventHandler(ref int a, ref int b);
 	public delegate void __JRSpell_SpellCheckNextSelectedWordEventHandler(ref int a, ref int b);
 	public delegate void __JRSpell_WordBookLoadEndEventHandler();
-	public delegate void __JRSpell_ChangeWordEventHandler(ref string a);
-	public delegate void __JRSpell_AddWordToWordbookEventHandler(ref string a);
-	public delegate void __JRSpell_ScollIntoPosEventHandler(ref int a);
+	public delegate void __JRSpell_ChangeWordEventHandler(ref string word);
+	public delegate void __JRSpell_AddWordToWordbookEventHandler(ref string word);
+	public delegate void __JRSpell_ScollIntoPosEventHandler(ref int position);
 
 	/// <summary>
 	/// The ten events of the component. The runtime reads the ComEventInterface attribute to find
